@@ -5,6 +5,8 @@ using UnityEngine;
 [Serializable]
 public partial class FireParticles4 : MonoBehaviour
 {
+	public GameObject ParticleA;
+
 	public void Update()
 	{
 		RaycastHit hit;

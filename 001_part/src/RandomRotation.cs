@@ -5,6 +5,10 @@ using UnityEngine;
 [Serializable]
 public partial class RandomRotation : MonoBehaviour
 {
+	public float rotationMaxX;
+	public float rotationMaxY;
+	public float rotationMaxZ;
+
 	public RandomRotation()
 	{
 		rotationMaxY = 360;

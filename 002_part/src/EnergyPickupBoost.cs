@@ -28,7 +28,7 @@ public class EnergyPickupBoost : MonoBehaviour
             }
             if (GameManager.instance.score >= GameManager.instance.isyunshi)
             {
-                UiManager.instance.gamePanel.transform.GetComponent<GamePanel>().energyGo.GetComponent<jinggao>().isjx=true;
+                UiManager.instance.gamePanel.transform.GetComponent<GamePanel>().energyGo.GetComponent<jinggao>().IsAlarmActive=true;
                 // Meteor threshold steps by 40, e.g. triggering at 40 moves it to 80.
                 GameManager.instance.isyunshi += 40;
                 GameObject meteor =GameObject.Instantiate(GameManager.instance.yunshi,new Vector3(GameManager.instance.player.transform.position.x+15,GameManager.instance.player.transform.position.y+12,0),Quaternion.identity);

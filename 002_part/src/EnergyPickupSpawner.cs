@@ -32,7 +32,7 @@ public class EnergyPickupSpawner : MonoBehaviour
             {
                 // The warning flag is set before the meteor spawns 15 ahead and 12 above the
                 // player.
-                UiManager.instance.gamePanel.transform.GetComponent<GamePanel>().energyGo.GetComponent<jinggao>().isjx=true;
+                UiManager.instance.gamePanel.transform.GetComponent<GamePanel>().energyGo.GetComponent<jinggao>().IsAlarmActive=true;
                 GameManager.instance.isyunshi += 40;
                 GameObject meteor =GameObject.Instantiate(GameManager.instance.yunshi,new Vector3(GameManager.instance.player.transform.position.x+15,GameManager.instance.player.transform.position.y+12,0),Quaternion.identity);
                  GameManager.instance.lXList.Add(meteor);

@@ -209,11 +209,12 @@ public class GameManager : MonoBehaviour
         InitGame();
     }
     /// <summary>
-    /// EndGame can be reached from several checks in the same FixedUpdate step, so it may run more
-    /// than once for one fall; each call adds the score to crystal again and saves again.
+    /// EndGame can be reached from several checks in the same FixedUpdate step; only the first call
+    /// of a run adds the score to crystal and saves.
     /// </summary>
     public void EndGame()
     {
+        if (!isGame) return;
         isGame = false;
         AudioManager.instance.BgmStop(2);
         AudioManager.instance.PlayBgm(1);

@@ -89,7 +89,7 @@ public class MapManager : MonoBehaviour
             for (int i = 0; i < 5; i++)
             {
                 int mapList = Random.Range(1, 6);
-                GameObject go = PoolManager.instance.GetObject(1);
+                GameObject go = PoolManager.instance.GetObject(mapList);
                 go.transform.position = new Vector3(sceneValue * 15 + i * 3, -5f, 0);
                 go.SetActive(true);
                 map3.Add(go);
