@@ -30,8 +30,8 @@ public class EnergyPickupBasic : MonoBehaviour
 
             if (GameManager.instance.score >= GameManager.instance.isyunshi)
             {
-                // Setting IsAlarmActive on the jinggao component shows the meteor warning before the meteor
-                // spawns 15 units ahead and 12 above the player.
+                // Setting IsAlarmActive on the jinggao component shows the meteor warning before the
+                // meteor spawns 15 units ahead and 12 above the player.
                 UiManager.instance.gamePanel.transform.GetComponent<GamePanel>().energyGo.GetComponent<jinggao>().IsAlarmActive=true;
                 GameManager.instance.isyunshi += 40;
                 GameObject meteor =GameObject.Instantiate(GameManager.instance.yunshi,new Vector3(GameManager.instance.player.transform.position.x+15,GameManager.instance.player.transform.position.y+12,0),Quaternion.identity);

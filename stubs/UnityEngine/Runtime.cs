@@ -91,9 +91,8 @@ namespace UnityEngine
     public class Material : Object
     {
         readonly Dictionary<string, Matrix4x4> matrices = new Dictionary<string, Matrix4x4>();
-        public readonly string shader;
         public Texture mainTexture;
-        public Material(string shader) { this.shader = shader; }
+        public Material(string shader) { }
         public void SetMatrix(string name, Matrix4x4 value) => matrices[name] = value;
         public Matrix4x4 GetMatrix(string name) => matrices.TryGetValue(name, out Matrix4x4 m) ? m : Matrix4x4.identity;
     }
