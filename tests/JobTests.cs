@@ -153,6 +153,13 @@ public class JobTests : Play
         Assert.Equal(length, col.size.x, 3);
         Assert.Equal((a + b) / 2, col.transform.position);
         Assert.Equal(Angle(b - a), Angle(col.transform.rotation * Vector3.right), 2);
+
+        float energy = Game.energy;
+        Run("down 100 100", "move 1200 700");
+        Assert.Equal((energy, 0f), (Game.energy, col.size.x));
+        Assert.Equal(line.GetPosition(0), line.GetPosition(1));
+        Run("up 1200 700");
+        Assert.Equal((energy, 0f), (Game.energy, col.size.x));
     }
 
     internal static double Angle(Vector3 v) => Math.Atan2(v.y, v.x) * 180 / Math.PI;
@@ -348,7 +355,13 @@ public class JobTests : Play
         ToMenu();
         Assert.False(Host.quitting);
         Run("key escape");
+        Assert.False(Host.quitting);
+        Run("key escape");
         Assert.True(Host.quitting);
+
+        StartRun();
+        Run("key escape", "frames 60", "key escape");
+        Assert.False(Host.quitting);
     }
 
     [Fact]

@@ -94,18 +94,19 @@ public class GameManager : MonoBehaviour
 
     
     /// <summary>
-    /// escapeTimes starts at 1 and is reset to 1 one second after each press by ResetTimes.
+    /// escapeTimes starts at 0 and is reset to 0 one second after each press by ResetTimes, so a
+    /// second press within that second quits.
     /// </summary>
-    int escapeTimes=1;
+    int escapeTimes=0;
     void Update()
     {
 
         //安卓返回键
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             escapeTimes++;
-            // A new ResetTimes coroutine is started on every frame the key is held, each resetting
-            // the count one second later.
+            // A new ResetTimes coroutine is started on each press, each resetting the count one
+            // second later.
             StartCoroutine("ResetTimes");
             if (escapeTimes > 1)
             {
@@ -276,7 +277,7 @@ public class GameManager : MonoBehaviour
     IEnumerator ResetTimes()
     {
         yield return new WaitForSeconds(1);
-        escapeTimes = 1;
+        escapeTimes = 0;
     }
 
     /// <summary>

@@ -21,11 +21,11 @@ public class LineManager : MonoBehaviour
         lineMaterial = Resources.Load("cs", typeof(Material)) as Material;
         CreateLine();
     }
-    private void FixedUpdate()
+    private void Update()
     {
-        // Input is handled only while energy is above zero. At zero or below, presses, drags and
-        // releases are all ignored.
-        if (GameManager.instance.energy > 0)
+        // Input is read every frame, as a press or release lasts one frame, and handled only while
+        // time runs and energy is above zero. Otherwise presses, drags and releases are all ignored.
+        if (GameManager.instance.energy > 0 && Time.timeScale > 0)
         {
             if (Input.GetMouseButtonDown(0))
             {
@@ -69,11 +69,13 @@ public class LineManager : MonoBehaviour
                         mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                         mousePos.z = 1f;
                         endPos = mousePos;
+                        // A line that costs more than the energy left is neither charged nor laid:
+                        // it shrinks back to its start until the drag comes back within reach.
                         if (Vector2.Distance(startPos, endPos) * 2f >= GameManager.instance.energy)
                         {
-                            GameManager.instance.energy -= Vector2.Distance(startPos, endPos) * 2f;
+                            endPos = startPos;
                             UiManager.instance.gamePanel.transform.GetComponent<GamePanel>().UpdateInfo(GameManager.instance.score, GameManager.instance.energy);
-                            line.SetPosition(1, mousePos);
+                            line.SetPosition(1, startPos);
                             addColliderToLine();
                         }
                         else
@@ -113,9 +115,11 @@ public class LineManager : MonoBehaviour
         Vector3 centerPos = (startPos + endPos) / 2;//中心位置
         line.transform.GetChild(0).transform.GetComponent<BoxCollider2D>().transform.position = centerPos;
         // The slope uses absolute differences and its sign is restored below. For a vertical line
-        // the x difference is zero, which gives Infinity, and Atan of that is 90 degrees. Example:
-        // (0,0) to (2,2) gives slope 1, which is 45 degrees.
+        // the x difference is zero, which gives Infinity, and Atan of that is 90 degrees; a line of
+        // no length gives 0/0, which lies flat. Example: (0,0) to (2,2) gives slope 1, which is 45
+        // degrees.
         float angle = Mathf.Abs(startPos.y - endPos.y) / Mathf.Abs(startPos.x - endPos.x);//求出斜率
+        if (float.IsNaN(angle)) angle = 0;
         // The slope is made negative when the line falls as x increases, whichever end was drawn
         // first.
         if ((startPos.y < endPos.y && startPos.x > endPos.x) ||

@@ -3,8 +3,10 @@ using UnityEngine;
 
 /// <summary>
 /// Pool of pre-built level pieces. A piece counts as free while it is inactive, so deactivating it
-/// returns it to the pool.
+/// returns it to the pool. It starts before the default order, so the pool is filled before any
+/// other script's Start (MapManager's) takes pieces from it.
 /// </summary>
+[DefaultExecutionOrder(-1)]
 public class PoolManager : MonoBehaviour
 {
     public static PoolManager instance;

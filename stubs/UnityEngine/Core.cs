@@ -172,4 +172,12 @@ namespace UnityEngine
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
+
+    /// <summary>Scripts of a lower order run their Start, FixedUpdate and Update first; the default is 0.</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class DefaultExecutionOrder : Attribute
+    {
+        internal readonly int order;
+        public DefaultExecutionOrder(int order) { this.order = order; }
+    }
 }
