@@ -1,2 +1,2 @@
-// Stand-in for the Boo.Lang namespace that 001_part's scripts name; nothing of it is used.
+// Stand-in for the Boo.Lang namespace that three of the game's scripts name; nothing of it is used.
 namespace Boo.Lang { }
