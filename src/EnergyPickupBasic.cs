@@ -17,15 +17,15 @@ public class EnergyPickupBasic : MonoBehaviour
             }
             AudioManager.instance.PlayAShot(0);
             GameManager.instance.score++;
-            UiManager.instance.gamePanel.transform.GetComponent<GamePanel>().UpdateInfo((int)GameManager.instance.score, GameManager.instance.energy);
-            GameObject xs = GameObject.Instantiate(PoolManager.instance.xsuili3, new Vector3(transform.position.x - 1, transform.position.y - 0.5f, transform.position.z), Quaternion.identity);
+            UiManager.instance.gamePanel.transform.GetComponent<GamePanel>().UpdateInfo(GameManager.instance.score, GameManager.instance.energy);
+            GameObject.Instantiate(PoolManager.instance.xsuili3, new Vector3(transform.position.x - 1, transform.position.y - 0.5f, transform.position.z), Quaternion.identity);
             UiManager.instance.bgPanel.transform.GetComponent<BgPanel>().PlayXX();
             // Each threshold check fires at most once per pickup, then moves its threshold
             // forward: 20 points apart for shooting stars.
             if (GameManager.instance.score >= GameManager.instance.isLiuxing)
             {
                 GameManager.instance.isLiuxing += 20;
-                GameObject shootingStar =GameObject.Instantiate(GameManager.instance.liuxing,new Vector3(GameManager.instance.player.transform.position.x+20,GameManager.instance.player.transform.position.y,0),Quaternion.identity);
+                GameObject.Instantiate(GameManager.instance.liuxing,new Vector3(GameManager.instance.player.transform.position.x+20,GameManager.instance.player.transform.position.y,0),Quaternion.identity);
             }
 
             if (GameManager.instance.score >= GameManager.instance.isyunshi)

@@ -16,15 +16,15 @@ public class EnergyPickupBoost : MonoBehaviour
             }
             AudioManager.instance.PlayAShot(0);
             GameManager.instance.score+=4;
-            UiManager.instance.gamePanel.transform.GetComponent<GamePanel>().UpdateInfo((int)GameManager.instance.score, GameManager.instance.energy);
-            GameObject xs = GameObject.Instantiate(PoolManager.instance.xsuili4, new Vector3(transform.position.x - 1, transform.position.y - 0.5f, transform.position.z), Quaternion.identity);
+            UiManager.instance.gamePanel.transform.GetComponent<GamePanel>().UpdateInfo(GameManager.instance.score, GameManager.instance.energy);
+            GameObject.Instantiate(PoolManager.instance.xsuili4, new Vector3(transform.position.x - 1, transform.position.y - 0.5f, transform.position.z), Quaternion.identity);
             UiManager.instance.bgPanel.transform.GetComponent<BgPanel>().PlayXX();
             // Score jumps by 4 here, so it can pass a threshold without equalling it; the >= test
             // still catches that, but one pickup advances each threshold only once.
             if (GameManager.instance.score >= GameManager.instance.isLiuxing)
             {
                 GameManager.instance.isLiuxing += 20;
-                GameObject shootingStar =GameObject.Instantiate(GameManager.instance.liuxing,new Vector3(GameManager.instance.player.transform.position.x+20,GameManager.instance.player.transform.position.y,0),Quaternion.identity);
+                GameObject.Instantiate(GameManager.instance.liuxing,new Vector3(GameManager.instance.player.transform.position.x+20,GameManager.instance.player.transform.position.y,0),Quaternion.identity);
             }
             if (GameManager.instance.score >= GameManager.instance.isyunshi)
             {

@@ -17,7 +17,7 @@ public class EnergyPickupSpawner : MonoBehaviour
                 GameManager.instance.energy = 30;
             }
             GameManager.instance.score++;
-            UiManager.instance.gamePanel.transform.GetComponent<GamePanel>().UpdateInfo((int)GameManager.instance.score, GameManager.instance.energy);
+            UiManager.instance.gamePanel.transform.GetComponent<GamePanel>().UpdateInfo(GameManager.instance.score, GameManager.instance.energy);
             AudioManager.instance.PlayAShot(0);
             
               // Uses >= so a threshold already passed still fires on the next pickup; the
@@ -39,7 +39,7 @@ public class EnergyPickupSpawner : MonoBehaviour
             }
 
             UiManager.instance.bgPanel.transform.GetComponent<BgPanel>().PlayXX();
-            GameObject xs = GameObject.Instantiate(PoolManager.instance.xsuili5, new Vector3(transform.position.x - 1, transform.position.y - 0.5f, transform.position.z), Quaternion.identity);
+            GameObject.Instantiate(PoolManager.instance.xsuili5, new Vector3(transform.position.x - 1, transform.position.y - 0.5f, transform.position.z), Quaternion.identity);
             gameObject.SetActive(false);
 
 

@@ -3,7 +3,6 @@ using UnityEngine;
 public class Role : MonoBehaviour
 {
     private Rigidbody2D rig;
-    Vector3 pos;
 
     // Start is called before the first frame update
     void Start()

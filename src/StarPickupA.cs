@@ -32,7 +32,7 @@ public class StarPickupA : MonoBehaviour
             {
                 GameManager.instance.isLiuxing += 20;
 
-                GameObject liu = Instantiate(GameManager.instance.liuxing, new Vector3(GameManager.instance.player.transform.position.x + 20, GameManager.instance.player.transform.position.y, 0), Quaternion.identity) as GameObject;
+                GameObject liu = Instantiate(GameManager.instance.liuxing, new Vector3(GameManager.instance.player.transform.position.x + 20, GameManager.instance.player.transform.position.y, 0), Quaternion.identity);
                 GameManager.instance.lXList.Add(liu);
 
             }
@@ -44,13 +44,13 @@ public class StarPickupA : MonoBehaviour
                 UiManager.instance.gamePanel.transform.GetComponent<GamePanel>().energyGo.GetComponent<jinggao>().IsAlarmActive = true;
                 GameManager.instance.isyunshi += 40;
 
-                GameObject yun = Instantiate(GameManager.instance.yunshi, new Vector3(GameManager.instance.player.transform.position.x + 15, GameManager.instance.player.transform.position.y + 12, 0), Quaternion.identity) as GameObject;
+                GameObject yun = Instantiate(GameManager.instance.yunshi, new Vector3(GameManager.instance.player.transform.position.x + 15, GameManager.instance.player.transform.position.y + 12, 0), Quaternion.identity);
                 GameManager.instance.lXList.Add(yun);
 
             }
             UiManager.instance.bgPanel.transform.GetComponent<BgPanel>().PlayXX();
 
-            GameObject go = Instantiate(PoolManager.instance.xsuili1, new Vector3(transform.position.x - 1, transform.position.y - 0.5f, transform.position.z), Quaternion.identity) as GameObject;
+            Instantiate(PoolManager.instance.xsuili1, new Vector3(transform.position.x - 1, transform.position.y - 0.5f, transform.position.z), Quaternion.identity);
             // The star is deactivated rather than destroyed.
             gameObject.SetActive(false);
 

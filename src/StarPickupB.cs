@@ -26,7 +26,7 @@ public class StarPickupB : MonoBehaviour
 
             // This star uses effect xsuili2, and here the background flash runs before the spawn
             // checks.
-            GameObject go = Instantiate(PoolManager.instance.xsuili2, new Vector3(transform.position.x - 1, transform.position.y - 0.5f, transform.position.z), Quaternion.identity) as GameObject;
+            Instantiate(PoolManager.instance.xsuili2, new Vector3(transform.position.x - 1, transform.position.y - 0.5f, transform.position.z), Quaternion.identity);
             UiManager.instance.bgPanel.transform.GetComponent<BgPanel>().PlayXX();
 
             // The comet threshold rises by 20 and the meteor threshold by 40, so at a score of 40
@@ -35,7 +35,7 @@ public class StarPickupB : MonoBehaviour
             {
                 GameManager.instance.isLiuxing += 20;
 
-                GameObject liu = (GameObject)Instantiate(GameManager.instance.liuxing, new Vector3(GameManager.instance.player.transform.position.x + 20, GameManager.instance.player.transform.position.y, 0), Quaternion.identity);
+                Instantiate(GameManager.instance.liuxing, new Vector3(GameManager.instance.player.transform.position.x + 20, GameManager.instance.player.transform.position.y, 0), Quaternion.identity);
 
             }
 
@@ -45,7 +45,7 @@ public class StarPickupB : MonoBehaviour
                 UiManager.instance.gamePanel.transform.GetComponent<GamePanel>().energyGo.GetComponent<jinggao>().IsAlarmActive = true;
                 GameManager.instance.isyunshi += 40;
 
-                GameObject yun = Instantiate(GameManager.instance.yunshi, new Vector3(GameManager.instance.player.transform.position.x + 15, GameManager.instance.player.transform.position.y + 12, 0), Quaternion.identity) as GameObject;
+                GameObject yun = Instantiate(GameManager.instance.yunshi, new Vector3(GameManager.instance.player.transform.position.x + 15, GameManager.instance.player.transform.position.y + 12, 0), Quaternion.identity);
                 GameManager.instance.lXList.Add(yun);
 
             }

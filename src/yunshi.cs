@@ -30,9 +30,8 @@ public class yunshi : MonoBehaviour
             {
             
                 ContactPoint2D info = col.contacts[0];
-                Quaternion rotation = Quaternion.FromToRotation(Vector3.up, info.normal);
                 Vector3 pos = info.point;
-                GameObject effect =GameObject.Instantiate(PoolManager.instance.xsuili1, pos, Quaternion.identity);
+                GameObject.Instantiate(PoolManager.instance.xsuili1, pos, Quaternion.identity);
                 GameManager.instance.EndGame();
             }
             else if(isLife && col.gameObject.name != "base2"){
@@ -41,9 +40,8 @@ public class yunshi : MonoBehaviour
                // Turns on gravity so the broken meteor falls on its own.
                transform.GetComponent<Rigidbody2D>().gravityScale=1f;
                      ContactPoint2D info = col.contacts[0];
-                Quaternion rotation = Quaternion.FromToRotation(Vector3.up, info.normal);
                 Vector3 pos = info.point;
-                GameObject effect =GameObject.Instantiate(PoolManager.instance.xsuili2, pos, Quaternion.identity);
+                GameObject.Instantiate(PoolManager.instance.xsuili2, pos, Quaternion.identity);
 
                // As a trigger it no longer collides, so it falls through everything.
                transform.GetComponent<BoxCollider2D>().isTrigger =true;

@@ -26,7 +26,6 @@ namespace UnityEngine
     public struct ContactPoint2D
     {
         public Vector2 point;
-        public Vector2 normal;
     }
 
     public class Collision2D
@@ -84,7 +83,7 @@ namespace UnityEngine
         static Collision2D Hit(BoxCollider2D other, BoxCollider2D self)
         {
             Vector2 a = other.transform.position, b = self.transform.position;
-            return new Collision2D { gameObject = other.gameObject, contacts = new[] { new ContactPoint2D { point = (a + b) * 0.5f, normal = (b - a).normalized } } };
+            return new Collision2D { gameObject = other.gameObject, contacts = new[] { new ContactPoint2D { point = (a + b) * 0.5f } } };
         }
 
         // Both still in play, one with a body, and the turned boxes overlap (separating axes).
