@@ -227,7 +227,7 @@ public class GameManager : MonoBehaviour
         // below.
         RoleManager.instance.score = score;
         RoleManager.instance.crystal += score;
-        player.transform.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+        player.transform.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 
         if (score > RoleManager.instance.record)
         {

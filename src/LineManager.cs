@@ -127,8 +127,8 @@ public class LineManager : MonoBehaviour
         {
             angle *= -1;
         }
-        // 57.29578 is degrees per radian, converting the Atan result for Quaternion.Euler.
-        angle =57.29578f * Mathf.Atan(angle);//求出角度
+        // Rad2Deg turns the Atan result from radians into degrees for Quaternion.Euler.
+        angle =Mathf.Rad2Deg * Mathf.Atan(angle);//求出角度
         Quaternion desRot = Quaternion.Euler( new Vector3(0,0,angle));
         line.transform.GetChild(0).transform.GetComponent<BoxCollider2D>().transform.rotation = desRot;
     }
@@ -142,6 +142,6 @@ public class LineManager : MonoBehaviour
         line.SetPosition(1, new Vector3(0, 0, 1));
         startPos = Vector3.zero;
         endPos = Vector3.zero;
-        line.transform.GetChild(0).transform.GetComponent<BoxCollider2D>().size =new Vector3(0,0,0);
+        line.transform.GetChild(0).transform.GetComponent<BoxCollider2D>().size =Vector2.zero;
     }
 }

@@ -26,9 +26,9 @@ public partial class UV_Rotate : MonoBehaviour
 	{
 		// At the default 30 degrees per second, the texture completes one turn every 12 seconds.
 		var quaternion = Quaternion.Euler(0, 0, Time.time * rotateSpeed);
-		var matrix = Matrix4x4.TRS(Vector3.zero, quaternion, new Vector3(1, 1, 1));
-		var matrix2 = Matrix4x4.TRS(-rotationCenter, Quaternion.identity, new Vector3(1, 1, 1));
-		var matrix3 = Matrix4x4.TRS(rotationCenter, Quaternion.identity, new Vector3(1, 1, 1));
+		var matrix = Matrix4x4.TRS(Vector3.zero, quaternion, Vector3.one);
+		var matrix2 = Matrix4x4.TRS(-rotationCenter, Quaternion.identity, Vector3.one);
+		var matrix3 = Matrix4x4.TRS(rotationCenter, Quaternion.identity, Vector3.one);
 		// Matrices apply right to left: shift the centre to the origin, rotate, then shift back,
 		// so the texture turns about rotationCenter.
 		GetComponent<Renderer>().material.SetMatrix("_Rotation", ((matrix3 * matrix) * matrix2));

@@ -63,14 +63,14 @@ public class jinggao : MonoBehaviour
             }
         }
         else
-        { spr.color = new Color(1, 1, 1); }
+        { spr.color = Color.white; }
 
         // After three pulses the alarm ends and the image goes back to opaque white. The count
         // starts over for the next alarm.
         if (jishu >= 3)
         {
             IsAlarmActive = false;
-            spr.color = new Color(1, 1, 1);
+            spr.color = Color.white;
             jishu = 0;
 
         }

@@ -119,6 +119,7 @@ namespace UnityEngine
     {
         public static float Abs(float f) => Math.Abs(f);
         public static float Atan(float f) => (float)Math.Atan(f);
+        public const float Rad2Deg = 57.29578f;
     }
 
     public struct Color
