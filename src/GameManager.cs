@@ -477,16 +477,17 @@ public class GameManager : MonoBehaviour
         if (scene1Value <= 1)
         {
             isadd = false;
-            int a;
+            int blockRoll;
 
-            int st = 2;
+            int lastGround = 2;
             for (int i = 0; i < 5; i++)
             {
 
-                // a is 1..10 because the int overload excludes 11; 1..8 (80 percent) always places
-                // a full block, 9..10 places a full block or a type 2 piece depending on st.
-                a = UnityEngine.Random.Range(1, 11);
-                if (a <= 8)
+                // blockRoll is 1..10 because the int overload excludes 11; 1..8 (80 percent) always
+                // places a full block, 9..10 places a full block or a type 2 piece depending on
+                // lastGround.
+                blockRoll = UnityEngine.Random.Range(1, 11);
+                if (blockRoll <= 8)
                 {
                     GameObject mapGo1 = PoolManager.instance.GetObject(1);
                     mapGo1.transform.position = new Vector3(scene1Value + 8, 0, 0);
@@ -494,24 +495,25 @@ public class GameManager : MonoBehaviour
                     maplist.Add(mapGo1);
 
 
-                    st = 1;
+                    lastGround = 1;
 
                    
-                    // op records which piece type was placed last in this block; starting at 6
-                    // means the first roll of 9 or 10 yields a type 3 piece instead of type 6,
+                    // lastUpper records which piece type was placed last in this block; starting at
+                    // 6 means the first roll of 9 or 10 yields a type 3 piece instead of type 6,
                     // just as if a type 6 piece had come before.
-                    int op = 6;
+                    int lastUpper = 6;
                     // Three upper pieces are placed per block, 3 units apart, at scene1Value + 4,
                     // + 7 and + 10 (or + 3, + 6, + 9 for types 6 and 3-as-substitute in the 9..12
                     // rolls).
                     for (int j = 0; j < 3; j++)
                     {
-                        // Random.Range with int arguments excludes the upper bound, so e is 1..12:
-                        // 1..4 gives type 3, 5..6 type 4, 7..8 type 5, 9..10 type 6, 11..12 type
-                        // 7, each replaced by type 3 when the same type was placed just before.
-                        int e = UnityEngine.Random.Range(1, 13);
-                        print(e);
-                        if (e <= 4)
+                        // Random.Range with int arguments excludes the upper bound, so pieceRoll is
+                        // 1..12: 1..4 gives type 3, 5..6 type 4, 7..8 type 5, 9..10 type 6, 11..12
+                        // type 7, each replaced by type 3 when the same type was placed just
+                        // before.
+                        int pieceRoll = UnityEngine.Random.Range(1, 13);
+                        print(pieceRoll);
+                        if (pieceRoll <= 4)
                         {
                             GameObject mapGo = PoolManager.instance.GetObject(3);
                             mapGo.transform.position = new Vector3(scene1Value + 4 + j * 3, 1.6f, 0);
@@ -522,9 +524,9 @@ public class GameManager : MonoBehaviour
                             maplist.Add(mapGo);
 
                         }
-                        else if (e > 4 && e <= 6)
+                        else if (pieceRoll > 4 && pieceRoll <= 6)
                         {
-                            if (op == 4)
+                            if (lastUpper == 4)
                             {
                                 GameObject mapGo = PoolManager.instance.GetObject(3);
                                 mapGo.transform.position = new Vector3(scene1Value + 4 + j * 3, 1.6f, 0);
@@ -535,7 +537,7 @@ public class GameManager : MonoBehaviour
                                 mapGo.transform.GetChild(1).gameObject.SetActive(true);
                                 mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                 mapGo.transform.GetChild(3).gameObject.SetActive(true);
-                                op = 3;
+                                lastUpper = 3;
                             }
                             else
                             {
@@ -550,17 +552,17 @@ public class GameManager : MonoBehaviour
                                 mapGo.transform.GetChild(4).gameObject.SetActive(true);
                                 mapGo.transform.GetChild(5).gameObject.SetActive(true);
                                 mapGo.transform.GetChild(6).gameObject.SetActive(true);
-                                op = 4;
+                                lastUpper = 4;
                             }
 
                         }
 
                         // These checks are separate ifs rather than else-ifs; this only works
-                        // because the ranges of e do not overlap, so exactly one branch runs per
-                        // roll.
-                        if (e > 6 && e <= 8)
+                        // because the ranges of pieceRoll do not overlap, so exactly one branch
+                        // runs per roll.
+                        if (pieceRoll > 6 && pieceRoll <= 8)
                         {
-                            if (op == 5)
+                            if (lastUpper == 5)
                             {
                                 GameObject mapGo = PoolManager.instance.GetObject(3);
                                 mapGo.transform.position = new Vector3(scene1Value + 4 + j * 3, 1.6f, 0);
@@ -569,7 +571,7 @@ public class GameManager : MonoBehaviour
                                 mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                 mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                 maplist.Add(mapGo);
-                                op = 3;
+                                lastUpper = 3;
                             }
                             else
                             {
@@ -580,13 +582,13 @@ public class GameManager : MonoBehaviour
                                 mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                 mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                 maplist.Add(mapGo);
-                                op = 5;
+                                lastUpper = 5;
                             }
 
                         }
-                        if (e > 8 && e <= 10)
+                        if (pieceRoll > 8 && pieceRoll <= 10)
                         {
-                            if (op == 6)
+                            if (lastUpper == 6)
                             {
                                 GameObject mapGo = PoolManager.instance.GetObject(3);
                                 mapGo.transform.position = new Vector3(scene1Value + 3 + j * 3, 1.6f, 0);
@@ -596,7 +598,7 @@ public class GameManager : MonoBehaviour
                                 mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                 maplist.Add(mapGo);
                                 
-                                op = 3;
+                                lastUpper = 3;
                             }
                             else
                             {
@@ -606,16 +608,16 @@ public class GameManager : MonoBehaviour
                                
                                 mapGo.transform.GetChild(1).gameObject.SetActive(true);
                                 maplist.Add(mapGo);
-                                op = 6;
+                                lastUpper = 6;
                             }
 
                         }
-                        if (e > 10 && e <= 12)
+                        if (pieceRoll > 10 && pieceRoll <= 12)
                         {
                             // In the first segment type 7 is also refused after type 6, while the
                             // later-segment branch refuses it only after type 7, so the two
                             // branches give different sequences for the same rolls.
-                            if (op == 7 || op == 6)
+                            if (lastUpper == 7 || lastUpper == 6)
                             {
                                 GameObject mapGo = PoolManager.instance.GetObject(3);
                                 mapGo.transform.position = new Vector3(scene1Value + 3 + j * 3, 1.6f, 0);
@@ -624,7 +626,7 @@ public class GameManager : MonoBehaviour
                                 mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                 mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                 maplist.Add(mapGo);
-                                op = 3;
+                                lastUpper = 3;
                             }
                             else
                             {
@@ -635,7 +637,7 @@ public class GameManager : MonoBehaviour
                                 mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                 mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                 maplist.Add(mapGo);
-                                op = 7;
+                                lastUpper = 7;
                             }
                         }
                     }
@@ -643,27 +645,27 @@ public class GameManager : MonoBehaviour
                     // units, so the next block starts 12 units further right.
                     scene1Value += 12;
                 }
-                else if (a > 8)
+                else if (blockRoll > 8)
                 {
-                    // st is 2 before the first block and after a block of piece type 2, and 1
-                    // after a full block, so a roll above 8 alternates between a full block and a
+                    // lastGround is 2 before the first block and after a block of piece type 2, and
+                    // 1 after a full block, so a roll above 8 alternates between a full block and a
                     // type 2 piece rather than placing two type 2 pieces in a row.
-                    if (st == 2)
+                    if (lastGround == 2)
                     {
                         GameObject mapGo2 = PoolManager.instance.GetObject(1);
                         mapGo2.transform.position = new Vector3(scene1Value + 8, 0, 0);
                         mapGo2.SetActive(true);
                         maplist.Add(mapGo2);
 
-                        st = 1;
+                        lastGround = 1;
 
 
-                        int op = 6;
+                        int lastUpper = 6;
                         for (int j = 0; j < 3; j++)
                         {
-                            int e = UnityEngine.Random.Range(1, 13);
-                            print(e);
-                            if (e <= 4)
+                            int pieceRoll = UnityEngine.Random.Range(1, 13);
+                            print(pieceRoll);
+                            if (pieceRoll <= 4)
                             {
                                 GameObject mapGo = PoolManager.instance.GetObject(3);
                                 mapGo.transform.position = new Vector3(scene1Value + 4 + j * 3, 1.6f, 0);
@@ -674,9 +676,9 @@ public class GameManager : MonoBehaviour
                                 maplist.Add(mapGo);
 
                             }
-                            else if (e > 4 && e <= 6)
+                            else if (pieceRoll > 4 && pieceRoll <= 6)
                             {
-                                if (op == 4)
+                                if (lastUpper == 4)
                                 {
                                     GameObject mapGo = PoolManager.instance.GetObject(3);
                                     mapGo.transform.position = new Vector3(scene1Value + 4 + j * 3, 1.6f, 0);
@@ -685,7 +687,7 @@ public class GameManager : MonoBehaviour
                                     mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                     mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                     maplist.Add(mapGo);
-                                    op = 3;
+                                    lastUpper = 3;
                                 }
                                 else
                                 {
@@ -699,14 +701,14 @@ public class GameManager : MonoBehaviour
                                     mapGo.transform.GetChild(5).gameObject.SetActive(true);
                                     mapGo.transform.GetChild(6).gameObject.SetActive(true);
                                     maplist.Add(mapGo);
-                                    op = 4;
+                                    lastUpper = 4;
                                 }
 
                             }
 
-                            if (e > 6 && e <= 8)
+                            if (pieceRoll > 6 && pieceRoll <= 8)
                             {
-                                if (op == 5)
+                                if (lastUpper == 5)
                                 {
                                     GameObject mapGo = PoolManager.instance.GetObject(3);
                                     mapGo.transform.position = new Vector3(scene1Value + 4 + j * 3, 1.6f, 0);
@@ -715,7 +717,7 @@ public class GameManager : MonoBehaviour
                                     mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                     mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                     maplist.Add(mapGo);
-                                    op = 3;
+                                    lastUpper = 3;
                                 }
                                 else
                                 {
@@ -726,13 +728,13 @@ public class GameManager : MonoBehaviour
                                     mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                     mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                     maplist.Add(mapGo);
-                                    op = 5;
+                                    lastUpper = 5;
                                 }
 
                             }
-                            if (e > 8 && e <= 10)
+                            if (pieceRoll > 8 && pieceRoll <= 10)
                             {
-                                if (op == 6)
+                                if (lastUpper == 6)
                                 {
                                     GameObject mapGo = PoolManager.instance.GetObject(3);
                                     mapGo.transform.position = new Vector3(scene1Value + 3 + j * 3, 1.6f, 0);
@@ -741,7 +743,7 @@ public class GameManager : MonoBehaviour
                                     mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                     mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                     maplist.Add(mapGo);
-                                    op = 3;
+                                    lastUpper = 3;
                                 }
                                 else
                                 {
@@ -751,13 +753,13 @@ public class GameManager : MonoBehaviour
                                     mapGo.transform.GetChild(1).gameObject.SetActive(true);
                                     maplist.Add(mapGo);
 
-                                    op = 6;
+                                    lastUpper = 6;
                                 }
 
                             }
-                            if (e > 10 && e <= 12)
+                            if (pieceRoll > 10 && pieceRoll <= 12)
                             {
-                                if (op == 7 || op == 6)
+                                if (lastUpper == 7 || lastUpper == 6)
                                 {
                                     GameObject mapGo = PoolManager.instance.GetObject(3);
                                     mapGo.transform.position = new Vector3(scene1Value + 3 + j * 3, 1.6f, 0);
@@ -766,7 +768,7 @@ public class GameManager : MonoBehaviour
                                     mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                     mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                     maplist.Add(mapGo);
-                                    op = 3;
+                                    lastUpper = 3;
                                 }
                                 else
                                 {
@@ -777,7 +779,7 @@ public class GameManager : MonoBehaviour
                                     mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                     mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                     maplist.Add(mapGo);
-                                    op = 7;
+                                    lastUpper = 7;
                                 }
                             }
                         }
@@ -789,7 +791,7 @@ public class GameManager : MonoBehaviour
                         mapGo2.transform.position = new Vector3(scene1Value + 4.5f, 0, 0);
                         mapGo2.SetActive(true);
                         maplist.Add(mapGo2);
-                        st = 2;
+                        lastGround = 2;
                         // A type 2 piece advances the layout by only 5 units, so a segment spans
                         // between 5 * 5 = 25 units (only possible if the first roll is a full
                         // block) and 5 * 12 = 60 units.
@@ -802,14 +804,14 @@ public class GameManager : MonoBehaviour
         else
         {
             isadd = false;
-            int a;
+            int blockRoll;
 
-            int st = 2;
+            int lastGround = 2;
             for (int i = 0; i < 5; i++)
             {
 
-                a = UnityEngine.Random.Range(1, 11);
-                if (a <= 8)
+                blockRoll = UnityEngine.Random.Range(1, 11);
+                if (blockRoll <= 8)
                 {
                     GameObject mapGo1 = PoolManager.instance.GetObject(1);
                     mapGo1.transform.position = new Vector3(scene1Value + 8, 0, 0);
@@ -817,15 +819,15 @@ public class GameManager : MonoBehaviour
                     maplist.Add(mapGo1);
 
 
-                    st = 1;
+                    lastGround = 1;
 
 
-                    int op = 6;
+                    int lastUpper = 6;
                     for (int j = 0; j < 3; j++)
                     {
-                        int e = UnityEngine.Random.Range(1, 13);
-                        print(e);
-                        if (e <= 4)
+                        int pieceRoll = UnityEngine.Random.Range(1, 13);
+                        print(pieceRoll);
+                        if (pieceRoll <= 4)
                         {
                             GameObject mapGo = PoolManager.instance.GetObject(3);
                             mapGo.transform.position = new Vector3(scene1Value + 4 + j * 3, 1.6f, 0);
@@ -836,9 +838,9 @@ public class GameManager : MonoBehaviour
                             maplist.Add(mapGo);
 
                         }
-                        else if (e > 4 && e <= 6)
+                        else if (pieceRoll > 4 && pieceRoll <= 6)
                         {
-                            if (op == 4)
+                            if (lastUpper == 4)
                             {
                                 GameObject mapGo = PoolManager.instance.GetObject(3);
                                 mapGo.transform.position = new Vector3(scene1Value + 4 + j * 3, 1.6f, 0);
@@ -847,7 +849,7 @@ public class GameManager : MonoBehaviour
                                 mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                 mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                 maplist.Add(mapGo);
-                                op = 3;
+                                lastUpper = 3;
                             }
                             else
                             {
@@ -861,14 +863,14 @@ public class GameManager : MonoBehaviour
                                 mapGo.transform.GetChild(5).gameObject.SetActive(true);
                                 mapGo.transform.GetChild(6).gameObject.SetActive(true);
                                 maplist.Add(mapGo);
-                                op = 4;
+                                lastUpper = 4;
                             }
 
                         }
 
-                        if (e > 6 && e <= 8)
+                        if (pieceRoll > 6 && pieceRoll <= 8)
                         {
-                            if (op == 5)
+                            if (lastUpper == 5)
                             {
                                 GameObject mapGo = PoolManager.instance.GetObject(3);
                                 mapGo.transform.position = new Vector3(scene1Value + 4 + j * 3, 1.6f, 0);
@@ -877,7 +879,7 @@ public class GameManager : MonoBehaviour
                                 mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                 mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                 maplist.Add(mapGo);
-                                op = 3;
+                                lastUpper = 3;
                             }
                             else
                             {
@@ -888,13 +890,13 @@ public class GameManager : MonoBehaviour
                                 mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                 mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                 maplist.Add(mapGo);
-                                op = 5;
+                                lastUpper = 5;
                             }
 
                         }
-                        if (e > 8 && e <= 10)
+                        if (pieceRoll > 8 && pieceRoll <= 10)
                         {
-                            if (op == 6)
+                            if (lastUpper == 6)
                             {
                                 GameObject mapGo = PoolManager.instance.GetObject(3);
                                 mapGo.transform.position = new Vector3(scene1Value + 3 + j * 3, 1.6f, 0);
@@ -903,7 +905,7 @@ public class GameManager : MonoBehaviour
                                 mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                 mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                 maplist.Add(mapGo);
-                                op = 3;
+                                lastUpper = 3;
                             }
                             else
                             {
@@ -913,15 +915,15 @@ public class GameManager : MonoBehaviour
 
                                 mapGo.transform.GetChild(1).gameObject.SetActive(true);
                                 maplist.Add(mapGo);
-                                op = 6;
+                                lastUpper = 6;
                             }
 
                         }
-                        if (e > 10 && e <= 12)
+                        if (pieceRoll > 10 && pieceRoll <= 12)
                         {
                             // Unlike the first-segment branch, type 7 can follow a type 6 piece
                             // here.
-                            if (op == 7)
+                            if (lastUpper == 7)
                             {
                                 GameObject mapGo = PoolManager.instance.GetObject(3);
                                 mapGo.transform.position = new Vector3(scene1Value + 3 + j * 3, 1.6f, 0);
@@ -930,7 +932,7 @@ public class GameManager : MonoBehaviour
                                 mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                 mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                 maplist.Add(mapGo);
-                                op = 3;
+                                lastUpper = 3;
                             }
                             else
                             {
@@ -941,29 +943,29 @@ public class GameManager : MonoBehaviour
                                 mapGo.transform.GetChild(2).gameObject.SetActive(true);
                                 mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                 maplist.Add(mapGo);
-                                op = 7;
+                                lastUpper = 7;
                             }
                         }
                     }
                     scene1Value += 12;
                 }
-                else if (a > 8)
+                else if (blockRoll > 8)
                 {
-                    if (st == 2)
+                    if (lastGround == 2)
                     {
                         GameObject mapGo2 = PoolManager.instance.GetObject(1);
                         mapGo2.transform.position = new Vector3(scene1Value + 8, 0, 0);
                         mapGo2.SetActive(true);
                         maplist.Add(mapGo2);
 
-                        st = 1;
+                        lastGround = 1;
 
-                        int op = 6;
+                        int lastUpper = 6;
                         for (int j = 0; j < 3; j++)
                         {
-                            int e = UnityEngine.Random.Range(1, 13);
-                            print(e);
-                            if (e <= 4)
+                            int pieceRoll = UnityEngine.Random.Range(1, 13);
+                            print(pieceRoll);
+                            if (pieceRoll <= 4)
                             {
                                 GameObject mapGo = PoolManager.instance.GetObject(3);
                                 mapGo.transform.position = new Vector3(scene1Value + 4 + j * 3, 1.6f, 0);
@@ -974,9 +976,9 @@ public class GameManager : MonoBehaviour
                                 maplist.Add(mapGo);
 
                             }
-                            else if (e > 4 && e <= 6)
+                            else if (pieceRoll > 4 && pieceRoll <= 6)
                             {
-                                if (op == 4)
+                                if (lastUpper == 4)
                                 {
                                     GameObject mapGo = PoolManager.instance.GetObject(3);
                                     mapGo.transform.position = new Vector3(scene1Value + 4 + j * 3, 1.6f, 0);
@@ -986,7 +988,7 @@ public class GameManager : MonoBehaviour
                                     mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                     maplist.Add(mapGo);
 
-                                    op = 3;
+                                    lastUpper = 3;
                                 }
                                 else
                                 {
@@ -1001,14 +1003,14 @@ public class GameManager : MonoBehaviour
                                     mapGo.transform.GetChild(6).gameObject.SetActive(true);
                                     maplist.Add(mapGo);
 
-                                    op = 4;
+                                    lastUpper = 4;
                                 }
 
                             }
 
-                            if (e > 6 && e <= 8)
+                            if (pieceRoll > 6 && pieceRoll <= 8)
                             {
-                                if (op == 5)
+                                if (lastUpper == 5)
                                 {
                                     GameObject mapGo = PoolManager.instance.GetObject(3);
                                     mapGo.transform.position = new Vector3(scene1Value + 4 + j * 3, 1.6f, 0);
@@ -1018,7 +1020,7 @@ public class GameManager : MonoBehaviour
                                     mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                     maplist.Add(mapGo);
 
-                                    op = 3;
+                                    lastUpper = 3;
                                 }
                                 else
                                 {
@@ -1030,13 +1032,13 @@ public class GameManager : MonoBehaviour
                                     mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                     maplist.Add(mapGo);
 
-                                    op = 5;
+                                    lastUpper = 5;
                                 }
 
                             }
-                            if (e > 8 && e <= 10)
+                            if (pieceRoll > 8 && pieceRoll <= 10)
                             {
-                                if (op == 6)
+                                if (lastUpper == 6)
                                 {
                                     GameObject mapGo = PoolManager.instance.GetObject(3);
                                     mapGo.transform.position = new Vector3(scene1Value + 3 + j * 3, 1.6f, 0);
@@ -1046,7 +1048,7 @@ public class GameManager : MonoBehaviour
                                     mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                     maplist.Add(mapGo);
 
-                                    op = 3;
+                                    lastUpper = 3;
                                 }
                                 else
                                 {
@@ -1059,13 +1061,13 @@ public class GameManager : MonoBehaviour
                                     mapGo.transform.GetChild(1).gameObject.SetActive(true);
                                     maplist.Add(mapGo);
 
-                                    op = 6;
+                                    lastUpper = 6;
                                 }
 
                             }
-                            if (e > 10 && e <= 12)
+                            if (pieceRoll > 10 && pieceRoll <= 12)
                             {
-                                if (op == 7)
+                                if (lastUpper == 7)
                                 {
                                     GameObject mapGo = PoolManager.instance.GetObject(3);
                                     mapGo.transform.position = new Vector3(scene1Value + 3 + j * 3, 1.6f, 0);
@@ -1075,7 +1077,7 @@ public class GameManager : MonoBehaviour
                                     mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                     maplist.Add(mapGo);
 
-                                    op = 3;
+                                    lastUpper = 3;
                                 }
                                 else
                                 {
@@ -1087,7 +1089,7 @@ public class GameManager : MonoBehaviour
                                     mapGo.transform.GetChild(3).gameObject.SetActive(true);
                                     maplist.Add(mapGo);
 
-                                    op = 7;
+                                    lastUpper = 7;
                                 }
                             }
                         }
@@ -1101,7 +1103,7 @@ public class GameManager : MonoBehaviour
                         mapGo2.transform.position = new Vector3(scene1Value + 3, 0, 0);
                         mapGo2.SetActive(true);
                         maplist.Add(mapGo2);
-                        st = 2;
+                        lastGround = 2;
                         scene1Value += 5;
 
                     }
