@@ -17,7 +17,7 @@ public partial class UV_Rotate : MonoBehaviour
 
 	public void Start()
 	{
-		var material = new Material(("Shader \"Rotating Texture\" {" + ("Properties { _MainTex (\"Base\", 2D) = \"white\" {} }" + ("SubShader {" + ("    Pass {" + ("        Material { Diffuse (1,1,1,0) Ambient (1,1,1,0) }" + ("        Lighting On" + ("        SetTexture [_MainTex] {" + ("            matrix [_Rotation]" + ("            combine texture * primary double, texture" + ("        }" + ("    }" + ("}" + "}")))))))))))));
+		var material = new Material("Shader \"Rotating Texture\" {" + "Properties { _MainTex (\"Base\", 2D) = \"white\" {} }" + "SubShader {" + "    Pass {" + "        Material { Diffuse (1,1,1,0) Ambient (1,1,1,0) }" + "        Lighting On" + "        SetTexture [_MainTex] {" + "            matrix [_Rotation]" + "            combine texture * primary double, texture" + "        }" + "    }" + "}" + "}");
 		material.mainTexture = texture;
 		GetComponent<Renderer>().material = material;
 	}
@@ -26,11 +26,11 @@ public partial class UV_Rotate : MonoBehaviour
 	{
 		// At the default 30 degrees per second, the texture completes one turn every 12 seconds.
 		var quaternion = Quaternion.Euler(0, 0, Time.time * rotateSpeed);
-		var matrix = Matrix4x4.TRS(Vector3.zero, quaternion, Vector3.one);
-		var matrix2 = Matrix4x4.TRS(-rotationCenter, Quaternion.identity, Vector3.one);
-		var matrix3 = Matrix4x4.TRS(rotationCenter, Quaternion.identity, Vector3.one);
+		var rotate = Matrix4x4.TRS(Vector3.zero, quaternion, Vector3.one);
+		var shiftToOrigin = Matrix4x4.TRS(-rotationCenter, Quaternion.identity, Vector3.one);
+		var shiftBack = Matrix4x4.TRS(rotationCenter, Quaternion.identity, Vector3.one);
 		// Matrices apply right to left: shift the centre to the origin, rotate, then shift back,
 		// so the texture turns about rotationCenter.
-		GetComponent<Renderer>().material.SetMatrix("_Rotation", ((matrix3 * matrix) * matrix2));
+		GetComponent<Renderer>().material.SetMatrix("_Rotation", shiftBack * rotate * shiftToOrigin);
 	}
 }
