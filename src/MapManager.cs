@@ -42,8 +42,8 @@ public class MapManager : MonoBehaviour
             {
                 // The integer Random.Range excludes its upper bound, so this gives pool ids 1 to
                 // 5.
-                int mapList = Random.Range(1, 6);
-                GameObject go = PoolManager.instance.GetObject(mapList);
+                int pieceId = Random.Range(1, 6);
+                GameObject go = PoolManager.instance.GetObject(pieceId);
                 // Chunk n starts at x = n * 15, so chunk 2 holds pieces at x 30, 33, 36, 39 and
                 // 42.
                 go.transform.position = new Vector3(sceneValue * 15 + i * 3, -5f, 0);
@@ -56,8 +56,8 @@ public class MapManager : MonoBehaviour
             mapIsNull = false;
             for (int i = 0; i < 5; i++)
             {
-                int mapList = Random.Range(1, 6);
-                GameObject go = PoolManager.instance.GetObject(mapList);
+                int pieceId = Random.Range(1, 6);
+                GameObject go = PoolManager.instance.GetObject(pieceId);
                 go.transform.position = new Vector3(sceneValue * 15 + i * 3, -5f, 0);
                 go.SetActive(true);
                 map2.Add(go);
@@ -68,8 +68,8 @@ public class MapManager : MonoBehaviour
             mapIsNull = false;
             for (int i = 0; i < 5; i++)
             {
-                int mapList = Random.Range(1, 6);
-                GameObject go = PoolManager.instance.GetObject(mapList);
+                int pieceId = Random.Range(1, 6);
+                GameObject go = PoolManager.instance.GetObject(pieceId);
                 go.transform.position = new Vector3(sceneValue * 15 + i * 3, -5f, 0);
                 go.SetActive(true);
                 map3.Add(go);
@@ -88,8 +88,8 @@ public class MapManager : MonoBehaviour
             map3 = new List<GameObject>();
             for (int i = 0; i < 5; i++)
             {
-                int mapList = Random.Range(1, 6);
-                GameObject go = PoolManager.instance.GetObject(mapList);
+                int pieceId = Random.Range(1, 6);
+                GameObject go = PoolManager.instance.GetObject(pieceId);
                 go.transform.position = new Vector3(sceneValue * 15 + i * 3, -5f, 0);
                 go.SetActive(true);
                 map3.Add(go);

@@ -66,27 +66,27 @@ public class PoolManager : MonoBehaviour
             map2List.Add(go1);
             for (int j = 0; j < 2; j++)
             {
-                GameObject goNpc = Instantiate(pt1, new Vector3(100, 100, 100), Quaternion.identity);
-                goNpc.transform.parent = GameObject.Find("Manager").transform;
-                goNpc.SetActive(false);
-                pt1List.Add(goNpc);
+                GameObject goPt1 = Instantiate(pt1, new Vector3(100, 100, 100), Quaternion.identity);
+                goPt1.transform.parent = GameObject.Find("Manager").transform;
+                goPt1.SetActive(false);
+                pt1List.Add(goPt1);
             }
-            GameObject goNpc1 = Instantiate(pt2, new Vector3(100, 100, 100), Quaternion.identity);
-            goNpc1.transform.parent = GameObject.Find("Manager").transform;
-            goNpc1.SetActive(false);
-            pt2List.Add(goNpc1);
-            GameObject goNpc2 = Instantiate(pt3, new Vector3(100, 100, 100), Quaternion.identity);
-            goNpc2.transform.parent = GameObject.Find("Manager").transform;
-            goNpc2.SetActive(false);
-            pt3List.Add(goNpc2);
-            GameObject goNpc3 = Instantiate(pt4, new Vector3(100, 100, 100), Quaternion.identity);
-            goNpc3.transform.parent = GameObject.Find("Manager").transform;
-            goNpc3.SetActive(false);
-            pt4List.Add(goNpc3);
-            GameObject goNpc4 = Instantiate(pt5, new Vector3(100, 100, 100), Quaternion.identity);
-            goNpc4.transform.parent = GameObject.Find("Manager").transform;
-            goNpc4.SetActive(false);
-            pt5List.Add(goNpc4);
+            GameObject goPt2 = Instantiate(pt2, new Vector3(100, 100, 100), Quaternion.identity);
+            goPt2.transform.parent = GameObject.Find("Manager").transform;
+            goPt2.SetActive(false);
+            pt2List.Add(goPt2);
+            GameObject goPt3 = Instantiate(pt3, new Vector3(100, 100, 100), Quaternion.identity);
+            goPt3.transform.parent = GameObject.Find("Manager").transform;
+            goPt3.SetActive(false);
+            pt3List.Add(goPt3);
+            GameObject goPt4 = Instantiate(pt4, new Vector3(100, 100, 100), Quaternion.identity);
+            goPt4.transform.parent = GameObject.Find("Manager").transform;
+            goPt4.SetActive(false);
+            pt4List.Add(goPt4);
+            GameObject goPt5 = Instantiate(pt5, new Vector3(100, 100, 100), Quaternion.identity);
+            goPt5.transform.parent = GameObject.Find("Manager").transform;
+            goPt5.SetActive(false);
+            pt5List.Add(goPt5);
         }
     }
     /// <summary>

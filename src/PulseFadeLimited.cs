@@ -5,13 +5,13 @@ public class PulseFadeLimited : MonoBehaviour
 
     private SpriteRenderer spr;
 
-    private bool isHuxi;
+    private bool isFadingIn;
 
     private float min = 0.1f;
 
 
     private float speed = 0.02f;
-    private int jishu = 0;
+    private int pulseCount = 0;
 
 
     // Use this for initialization
@@ -24,15 +24,15 @@ public class PulseFadeLimited : MonoBehaviour
 
     /// <summary>
     /// Alpha moves by a random step of 0.01 to 0.03 each physics step. After the third dip below
-    /// 0.1 the object disables itself. jishu is reset first, so a re-enabled object pulses three
-    /// more times.
+    /// 0.1 the object disables itself. pulseCount is reset first, so a re-enabled object pulses
+    /// three more times.
     /// </summary>
     void FixedUpdate()
     {
 
         speed = Random.Range(0.01f, 0.03f);
 
-        if (isHuxi)
+        if (isFadingIn)
         {
             Color c = spr.color;
             c.a += speed;
@@ -40,7 +40,7 @@ public class PulseFadeLimited : MonoBehaviour
 
             if (c.a >= 1)
             {
-                isHuxi = false;
+                isFadingIn = false;
             }
 
         }
@@ -52,15 +52,15 @@ public class PulseFadeLimited : MonoBehaviour
 
             if (c.a < min)
             {
-                isHuxi = true;
-                jishu++;
+                isFadingIn = true;
+                pulseCount++;
 
             }
         }
 
-        if (jishu >= 3)
+        if (pulseCount >= 3)
         {
-            jishu = 0;
+            pulseCount = 0;
             gameObject.SetActive(false);
 
         }

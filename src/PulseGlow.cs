@@ -6,7 +6,7 @@ public class PulseGlow : MonoBehaviour
 
     private SpriteRenderer spr;
 
-    private bool isHuxi;
+    private bool isFadingIn;
 
     private float min = 0.6f;
 
@@ -32,7 +32,7 @@ public class PulseGlow : MonoBehaviour
         speed = Random.Range(0.01f, 0.03f);
 
 
-        if (isHuxi)
+        if (isFadingIn)
         {
             Color c = spr.color;
             c.a += speed;
@@ -40,7 +40,7 @@ public class PulseGlow : MonoBehaviour
 
             if (c.a >= 1)
             {
-                isHuxi = false;
+                isFadingIn = false;
             }
 
         }
@@ -52,7 +52,7 @@ public class PulseGlow : MonoBehaviour
 
             if (c.a < min)
             {
-                isHuxi = true;
+                isFadingIn = true;
             }
         }
 

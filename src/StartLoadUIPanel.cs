@@ -14,11 +14,11 @@ public class StartLoadUIPanel : MonoBehaviour
     {
         // The step per frame is between -0.001 and 0.02, so the bar mostly rises but can slip back
         // a little.
-        float ran = Random.Range(-0.001f, 0.02f);
+        float step = Random.Range(-0.001f, 0.02f);
         // The bar only advances while the loading panel is fully visible.
         if (UiManager.instance.startLoadPanel != null && UiManager.instance.startLoadPanel.transform.GetComponent<CanvasGroup>().alpha >= 1.0f)
         {
-            slider.value += ran;
+            slider.value += step;
         }
     }
     //进度条加载完成

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class UiHuxi : MonoBehaviour
 {
     private Image spr;
-    private bool isHuxi =false;
+    private bool isFadingIn =false;
     private float min = 0.1f;
     private float speed=0.02f;
     // Start is called before the first frame update
@@ -19,14 +19,14 @@ public class UiHuxi : MonoBehaviour
         // A new random step each physics tick makes the breathing uneven. Alpha swings from below
         // 0.1 up to at least 1 and back, taking about 45 steps each way at the mean of 0.02.
         speed = Random.Range(0.01f, 0.03f);
-        if (isHuxi)
+        if (isFadingIn)
         {
             Color c = spr.color;
             c.a += speed;
             spr.color = c;
             if (c.a >= 1)
             {
-                isHuxi = false;
+                isFadingIn = false;
                
             }
         }
@@ -37,7 +37,7 @@ public class UiHuxi : MonoBehaviour
             spr.color = c;
             if (c.a < min)
             {
-                isHuxi = true;
+                isFadingIn = true;
             }
         }
     }

@@ -6,7 +6,7 @@ public class jinggao : MonoBehaviour
 
     private Image spr;
 
-    private bool isHuxi;
+    private bool isFadingIn;
     /// <summary>
     /// Setting this true starts an orange-red flash. It switches itself off after three dips below
     /// 0.1.
@@ -17,7 +17,7 @@ public class jinggao : MonoBehaviour
 
 
     private float speed = 0.02f;
-    private int jishu = 0;
+    private int pulseCount = 0;
 
 
     // Use this for initialization
@@ -36,7 +36,7 @@ public class jinggao : MonoBehaviour
             // The tint is reapplied each step while keeping the current alpha, so the pulse
             // continues from wherever it was.
             spr.color = new Color(1,0.2f, 0, spr.color.a);
-            if (isHuxi)
+            if (isFadingIn)
             {
                 Color c = spr.color;
                 c.a += speed;
@@ -44,7 +44,7 @@ public class jinggao : MonoBehaviour
 
                 if (c.a >= 1)
                 {
-                    isHuxi = false;
+                    isFadingIn = false;
                 }
 
             }
@@ -56,8 +56,8 @@ public class jinggao : MonoBehaviour
 
                 if (c.a < min)
                 {
-                    isHuxi = true;
-                    jishu++;
+                    isFadingIn = true;
+                    pulseCount++;
 
                 }
             }
@@ -67,11 +67,11 @@ public class jinggao : MonoBehaviour
 
         // After three pulses the alarm ends and the image goes back to opaque white. The count
         // starts over for the next alarm.
-        if (jishu >= 3)
+        if (pulseCount >= 3)
         {
             IsAlarmActive = false;
             spr.color = Color.white;
-            jishu = 0;
+            pulseCount = 0;
 
         }
     }
