@@ -18,7 +18,7 @@ public class LineManager : MonoBehaviour
     void Start()
     {
         instance = this;
-        lineMaterial = Resources.Load("cs", typeof(Material)) as Material;
+        lineMaterial = Resources.Load<Material>("cs");
         CreateLine();
     }
     private void Update()
